@@ -37,6 +37,7 @@ public class SearchObjects
     public void add(float x, float y, float w, float h)
     {
         ButtonTransform o = new ButtonTransform();
+        o.obj = objects.Count + 1;
         o.posX = x;
         o.posY = y;
         o.width = w;
