@@ -1,18 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Identifier and hint texture of one search object. level is the object's image, not the level
-/// picture.
+/// Identifier and hint texture of one search object.
 /// </summary>
 public class Picture : Data
 {
     private int identifier;
-    private Texture2D level;
+    private Texture2D image;
 
-    public Picture(int newIdentifier, Texture2D newLevel)
+    public Picture(int newIdentifier, Texture2D newImage)
     {
         identifier = newIdentifier;
-        level = newLevel;
+        image = newImage;
     }
 
     public int getIdentifier()
@@ -22,7 +21,7 @@ public class Picture : Data
 
     public Texture2D getImage()
     {
-        return level;
+        return image;
     }
 
 }
