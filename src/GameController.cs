@@ -13,7 +13,7 @@ public class GameController : MonoBehaviour
     private RawImage searchImage;
     private int levelNumber;
     public GameObject button;
-    private float rndflt;
+    private float randomFloat;
     public SearchObjects searchObjects;
     public SearchObjectList searchObjectList;
     /// <summary>
@@ -21,7 +21,7 @@ public class GameController : MonoBehaviour
     /// </summary>
     public int lvl;
 
-    public SearchObjects ojcts;
+    public SearchObjects savedObjects;
     public int alreadySaved = 0;
 
     /// <summary>
@@ -63,7 +63,7 @@ public class GameController : MonoBehaviour
 
         // Fresh collection for the design helper's Save, so placements from earlier sessions are
         // not mixed in.
-        ojcts = new SearchObjects();
+        savedObjects = new SearchObjects();
     }
 
     // build random list of search objects
@@ -309,27 +309,27 @@ public class GameController : MonoBehaviour
     /// </summary>
     public void Save()
     {
-        if (ojcts == null) ojcts = new SearchObjects();
+        if (savedObjects == null) savedObjects = new SearchObjects();
 
         RectTransform rtf = button.GetComponent(typeof(RectTransform)) as RectTransform;
 
         // Logs the 1-based number of the entry being recorded.
-        Debug.Log(ojcts.objects.Count + 1);
+        Debug.Log(savedObjects.objects.Count + 1);
         
-        int count = ojcts.objects.Count;
+        int count = savedObjects.objects.Count;
 
         // With counts 0 to 4 the entry is only added.
         if(count <= 4)
         {
-            ojcts.add(button.transform.localPosition.x, button.transform.localPosition.y, rtf.sizeDelta.x, rtf.sizeDelta.y);
+            savedObjects.add(button.transform.localPosition.x, button.transform.localPosition.y, rtf.sizeDelta.x, rtf.sizeDelta.y);
 
         } else if(count == 5)
         {
             // The sixth entry completes the level, so the file is written and the buffer is
             // cleared for the next level.
-            ojcts.add(button.transform.localPosition.x, button.transform.localPosition.y, rtf.sizeDelta.x, rtf.sizeDelta.y);
-            ojcts.Save(lvl);
-            ojcts = new SearchObjects();
+            savedObjects.add(button.transform.localPosition.x, button.transform.localPosition.y, rtf.sizeDelta.x, rtf.sizeDelta.y);
+            savedObjects.Save(lvl);
+            savedObjects = new SearchObjects();
             Debug.Log("level " + lvl + " saved");
 
         } else

@@ -22,10 +22,10 @@ public class SearchObjectList
         // returning null.
         if (beginning.getData() == null) return null;
 
-        Data goods = beginning.getData();
+        Data data = beginning.getData();
         beginning = beginning.removeBeginning();
 
-        return goods;
+        return data;
     }
 }
 
