@@ -50,10 +50,10 @@ public class GameController : MonoBehaviour
     private void Awake()
     {
         level = LoadGameplay.levelImage;
-        levelImage = levelMap.GetComponent(typeof(RawImage)) as RawImage;
+        levelImage = levelMap.GetComponent<RawImage>();
         levelImage.texture = level;
 
-        searchImage = searchImageObject.GetComponent(typeof(RawImage)) as RawImage;
+        searchImage = searchImageObject.GetComponent<RawImage>();
 
         levelNumber = LoadGameplay.levelNumber;
         searchObjects = SearchObjects.Load(levelNumber);
@@ -120,7 +120,7 @@ public class GameController : MonoBehaviour
     public void SetTransform(int identifier)
     {  
         Vector3 buttonPosition = button.transform.localPosition;
-        RectTransform rtf = button.GetComponent(typeof(RectTransform)) as RectTransform;
+        RectTransform rtf = button.GetComponent<RectTransform>();
 
         // If no entry matches, the button stays where it was. If several match, the last one wins.
         foreach (ButtonTransform o in searchObjects.objects)
@@ -311,7 +311,7 @@ public class GameController : MonoBehaviour
     {
         if (savedObjects == null) savedObjects = new SearchObjects();
 
-        RectTransform rtf = button.GetComponent(typeof(RectTransform)) as RectTransform;
+        RectTransform rtf = button.GetComponent<RectTransform>();
 
         // Logs the 1-based number of the entry being recorded.
         Debug.Log(savedObjects.objects.Count + 1);

@@ -51,14 +51,9 @@ namespace UnityEngine
             return component;
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
-        }
-
         public T GetComponent<T>() where T : Component
         {
-            return GetComponent(typeof(T)) as T;
+            return components.Find(component => component is T) as T;
         }
 
         /// <summary>
