@@ -18,7 +18,7 @@ public class LevelChangeSelected : MonoBehaviour
         // The image is fetched on each call, so it works before any other setup.
         image = this.gameObject.GetComponent<RawImage>();
 
-        if (forward == true) {
+        if (forward) {
             // At either end, the call returns without changing the picture.
             if (currentImage == images) return;
             currentImage += 1;
